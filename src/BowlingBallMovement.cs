@@ -1,0 +1,158 @@
+using UnityEngine;
+
+public class BowlingBallMovement : MonoBehaviour
+{
+    public GameObject touchPanel;
+    
+    public GameObject questionMenu;
+    public GameObject win_Menu;
+    public GameObject fail_Menu;
+    
+
+    Rigidbody2D rigidBody;
+    public bool inPlay;
+    Vector3 startPosition;
+
+    Vector2 scaler;
+    Vector2 originalScale;
+
+    float timeduration;
+
+    HT_Explode ht_e;
+    private bool displayMenu;
+    private bool findCoin;
+    private DragLaunch dragLaunch;
+    private bool hasMoved;
+    
+     private QuestionsClient questionClient;
+    
+	// Use this for initialization
+
+	void Start ()
+    {
+        dragLaunch = FindObjectOfType<DragLaunch>();
+	 
+     startPosition = transform.position;
+        rigidBody = GetComponent<Rigidbody2D>();
+        inPlay = false;
+
+        originalScale = transform.localScale;
+
+        ht_e = FindObjectOfType<HT_Explode>();
+        questionClient = FindObjectOfType<QuestionsClient>();
+    }
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        Vector3 velocity = new Vector3(0, 0, 0);
+
+        //for reset
+        if (transform.position.y >= 2 || transform.position.y < -4.79f || transform.position.x < -20 || transform.position.x > 20 ||
+            ht_e.hit ==  true || dragLaunch.hasBallMoved == true || hasMoved == true)
+        {
+            hasMoved = false;
+            transform.position = startPosition;
+            Launch(velocity);
+
+            transform.localScale = originalScale;
+            inPlay = false;
+            
+            // The coin check must come before hit is cleared, or the question menu would never be
+            // queued.
+            if(ht_e.hit == true)
+            {
+             findCoin = true;
+             displayMenu = true;// question menu turns on
+            }
+             ht_e.hit = false;
+
+        }
+
+          //Questions
+        
+        if(displayMenu == true)
+        {
+            // Opens the question menu after one second. Clearing displayMenu keeps it from being
+            // invoked again every frame.
+            Invoke("displayMenuM",1.0f);
+            displayMenu = false;
+        }
+
+        // The touch panel is hidden exactly while the question menu is up.
+        if (questionMenu.activeInHierarchy == true)
+        {
+            touchPanel.SetActive(false);
+        }
+        if (questionMenu.activeInHierarchy == false)
+        {
+            touchPanel.SetActive(true);
+        }
+
+        
+
+	}
+    //when drag and release
+    public void Launch(Vector3 Tvelocity)
+    {
+        inPlay = true;
+        // Launch velocity is scaled by 20, so a drag of (1, 0.5) gives (20, 10).
+        rigidBody.velocity = Tvelocity * 20.0f;
+    }
+
+    //get starting point of ball
+    public float originVec()
+    {
+        
+        // Returns only the z of the start position.
+        float origin = startPosition.z;
+        
+        return origin;
+    }
+
+    //set time for DragLaunch Script
+    public void setTimeDuration(float t)
+    {
+        timeduration = t;
+    }
+
+    
+
+    //childed question menu 
+     public void questionMenu1()
+    {
+        questionMenu.SetActive(false);
+    }
+
+	public void displayMenuM()
+	{
+		questionMenu.SetActive(true);
+	}
+	
+    public bool isquestionMenuDisplay()
+    {
+        return displayMenu;
+    }
+
+    public void setFindCoin(bool f)
+    {
+        findCoin = f;
+    }
+
+    public bool getFindCoin()
+    {
+       return findCoin;
+    } 
+    //if findCoin and correct answer then run
+    public void enableWin_Menu()
+    {
+        win_Menu.SetActive(true);
+        questionMenu.SetActive(false);
+    }
+
+    public void enableFail_Menu()
+    {
+        fail_Menu.SetActive(true);
+        questionMenu.SetActive(false);
+    }
+}
