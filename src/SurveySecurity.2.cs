@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SurveySecurity : MonoBehaviour {
+public partial class SurveySecurity : MonoBehaviour {
 	private bool foundSurvey;
 	private GameObject survey;
 	private PasswordPopup pass;
@@ -23,16 +23,6 @@ public class SurveySecurity : MonoBehaviour {
 			foundSurvey = false;
 		}
 
-	}
-
-	public void GoToSurveyLink(){
-		// Shows the password popup on the survey screen until both the pre- and post-test files
-		// exist; otherwise it opens the survey link.
-		if (foundSurvey && _XMLDataStorageClient.returnPath()==false) {
-			pass.getpass ().SetActive (true);
-		} else {
-			levelManager.loadSurveyURL ();
-		}
 	}
 
 }

@@ -4,11 +4,10 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Opens the survey directly when allowed, otherwise shows the password popup and pauses.
 /// </summary>
-public class SurveySecurity : MonoBehaviour {
+public partial class SurveySecurity : MonoBehaviour {
 
     public int timerForGame;
     GameObject password;
-    private LevelManager levelManager;
 
 
     void OnGUI () {
@@ -20,8 +19,10 @@ public class SurveySecurity : MonoBehaviour {
     public void GoToSurveyLink()
     {
 
-        // Open access needs zero timer, scene 3 or later and a shown post-test.
-        if (timerForGame == 0 && SceneManager.GetActiveScene().buildIndex >= 3 && PlayerPrefsManager.getDisplayCountPreTest() >= 2)
+        // Open access needs zero timer, scene 3 or later and a shown post-test, or, on the survey
+        // screen, both the pre- and post-test files; otherwise the password popup shows.
+        if ((timerForGame == 0 && SceneManager.GetActiveScene().buildIndex >= 3 && PlayerPrefsManager.getDisplayCountPreTest() >= 2)
+            || (foundSurvey && _XMLDataStorageClient.returnPath()))
         {
             levelManager.loadSurveyURL();
         }
@@ -35,9 +36,4 @@ public class SurveySecurity : MonoBehaviour {
         }
 
     }
-	
-	// Update is called once per frame
-	void Update () {
-		
-	}
 }

@@ -1,6 +1,4 @@
 using UnityEngine;
-using machine;
-using bird;
 using System.Xml.Serialization;
 
 /// <summary>
