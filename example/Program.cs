@@ -37,7 +37,7 @@ public static class Game
                 case "mouse": Input.mousePosition = new Vector3(float.Parse(words[1], Invariant), float.Parse(words[2], Invariant), 0); break;
                 case "type":
                     var field = On<InputField>(words[1]);
-                    if (field.interactable) field.text = line.Trim().Split(' ', 3)[2];
+                    if (field.interactable) field.text = string.Join(" ", line.Trim().Split(' ', 3).Skip(2));
                     else Console.WriteLine(words[1] + " is locked");
                     break;
                 case "toggle":
@@ -50,6 +50,7 @@ public static class Game
                 case "show": Show(); break;
                 case "load":
                     SceneManager.LoadScene(words[1]);
+                    Engine.Frame();
                     Engine.Frame();
                     break;
                 default: Console.WriteLine("unknown command: " + line); break;

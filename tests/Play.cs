@@ -32,6 +32,10 @@ public sealed class Play : IDisposable
         return Capture(() => Game.Start()) + Run(commands);
     }
 
+    // A new player named at the name entry, then on in the Menu.
+    public string NewPlayer(string name, params string[] commands) =>
+        Start("frames 200", "type NameField " + name, "frames 1", "click SavedLevelUpdates createAccountConinue", "frames 3") + Run(commands);
+
     public string Run(params string[] commands) => Capture(() => Array.ForEach(commands, Game.Command));
 
     static string Capture(Action play)
