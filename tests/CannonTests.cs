@@ -20,7 +20,7 @@ public class CannonTests
         play.Run("mouse 100 100", "click DragLaunch DragStart", "frames 30", $"mouse {toX} {toY}", "click DragLaunch DragEnd");
 
     // Shoots the next coin and answers its email right or wrong, as the hidden answer says.
-    static string Answer(Play play, bool right)
+    internal static string Answer(Play play, bool right)
     {
         var shown = Drag(play, 300, 100) + play.Run("frames 120", "show");
         var client = Object.FindObjectOfType<QuestionsClient>();
