@@ -27,4 +27,18 @@ public class StartUpTests
         play.Start("frames 200", "type NameField cru", "frames 1", "click SavedLevelUpdates createAccountConinue", "frames 2");
         Assert.Contains("scene: PlayerName (1)", play.Start("frames 200"));
     }
+
+    [Fact]
+    public void The_splash_logo_waits_its_delay_then_moves_by_its_offset_at_its_speed_and_stops()
+    {
+        using var play = new Play();
+        play.Start("frames 1");
+        var logo = GameObject.Find("Logo").transform;
+        play.Run("frames 29");
+        Assert.Equal(Vector3.zero, logo.position);
+        play.Run("frames 60");
+        Assert.Equal(1, logo.position.y, 1);
+        play.Run("frames 70");
+        Assert.Equal(new Vector3(0, 2, 0), logo.position);
+    }
 }
