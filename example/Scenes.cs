@@ -52,12 +52,6 @@ static class Scenes
         return thing;
     }
 
-    static GameObject Prefab(GameObject go)
-    {
-        Engine.Prefab(go);
-        return go;
-    }
-
     static void Splash()
     {
         var music = Obj("MusicManager");
@@ -86,17 +80,15 @@ static class Scenes
     {
         Add<LevelManager>("LevelManager");
         var account = Obj("AccountCreation");
-        Label("NamePrompt", account, "Enter your name or play as a guest");
         var field = Obj("NameField", account);
         field.AddComponent<Image>();
         field.AddComponent<InputField>().textComponent = Label("UserText", field);
-        var guest = Obj("Guest", account);
-        guest.AddComponent<Toggle>();
-        Label("GuestLabel", guest, "Guest");
-        ButtonObj("Continue", account, "Continue");
+        Add<Toggle>("Guest", account);
     }
 
-    // Play = SavedLevelUpdates hasSavedLevels; the level buttons = LevelManager LoadLevel SCENE.
+    // Play = SavedLevelUpdates hasSavedLevels, Options = LevelManager LoadLevel Options, the level
+    // buttons = LevelManager LoadLevel SCENE, Exit = ExitGame ClickExit; in the password popup Submit =
+    // PasswordPopup submit and Cancel = PasswordPopup closePass.
     static void Menu()
     {
         Add<LevelManager>("LevelManager");
@@ -106,29 +98,23 @@ static class Scenes
         ButtonObj("Lev1Button", saved, "Section 2");
         ButtonObj("Lev2Button", saved, "Section 3");
         ButtonObj("NotyouButton", null, "Not you?");
-        ButtonObj("PlayButton", null, "Play");
-        ButtonObj("OptionsButton", null, "Options");
-        ButtonObj("ExitButton", null, "Exit").AddComponent<ExitGame>();
+        Add<ExitGame>("ExitGame");
         var popup = ButtonObj("Survey", null, "Survey").AddComponent<PasswordPopup>();
         popup.password = popup.cancelB = Obj("PasswordPopup", null, false);
-        Label("PasswordPrompt", popup.password, "Enter the survey password");
         popup.textField = Obj("PasswordField", popup.password);
         popup.textField.AddComponent<Image>();
         popup.textField.AddComponent<InputField>().textComponent = Label("PasswordText", popup.textField);
         popup.wrongPass = Label("WrongPassword", popup.password, "Wrong password").gameObject;
-        ButtonObj("SubmitPassword", popup.password, "Submit");
-        ButtonObj("CancelPassword", popup.password, "Cancel");
         Add<DisplayObjects>("DisplayObjects").TEST = TestPanel(false);
     }
 
-    // The pre-test (Menu) or post-test (Cannon) panel: landing, questions and complete screens.
+    // The pre-test (Menu) or post-test (Cannon) panel: landing, questions and complete screens. Start =
+    // QuestionImplementing thankYouButton, Submit = QuestionImplementing SubmitButton.
     static GameObject TestPanel(bool post)
     {
         var test = Obj("TEST", null, false);
         var quiz = test.AddComponent<QuestionImplementing>();
-        var landing = Obj("Landing", test, !post);
-        Label("TestIntro", landing, "Answer five questions about phishing.");
-        ButtonObj("StartTest", landing, "Start");
+        var landing = Label("Landing", test, "Answer five questions about phishing.", !post).gameObject;
         var questions = Obj("Questions", test, post);
         quiz.questionText = new Text[5];
         quiz.dropDown = new Dropdown[5];
@@ -138,7 +124,6 @@ static class Scenes
             quiz.dropDown[i] = Add<Dropdown>("Answer" + (i + 1), questions);
             quiz.dropDown[i].captionText = Label("Answer" + (i + 1) + "Label", quiz.dropDown[i].gameObject);
         }
-        ButtonObj("SubmitTest", questions, "Submit");
         var complete = Obj("Complete", test, false);
         quiz.text = new[]
         {
@@ -177,7 +162,7 @@ static class Scenes
 
     // Help = HowToPlayMenus buttonClicked, buttonClicked2, helpButton; a tip closes with TipsClient
     // disableTips; fail screen and store = ButtonScript CheckIfHealthGreaterThanOne, GoToStore,
-    // GoToFailScreen, BuyHealth, RestartStage; the win menu's Next = LevelManager LoadNextLevel.
+    // GoToFailScreen (Back), BuyHealth, RestartStage; the win menu's Next = LevelManager LoadNextLevel.
     static void Game()
     {
         Add<LevelManager>("LevelManager");
@@ -194,36 +179,28 @@ static class Scenes
         var spawner = Obj("WormSpawning", null, true, 4, -3).AddComponent<WormSpawning>();
         spawner.worms = new[]
         {
-            Prefab(Thing("GoodWorm", "Good", 0.3f, null, 0, 0, typeof(WormMovements))),
-            Prefab(Thing("BadWorm", "Bad", 0.3f, null, 0, 0, typeof(WormMovements)))
+            Engine.Prefab(Thing("GoodWorm", "Good", 0.3f, null, 0, 0, typeof(WormMovements))),
+            Engine.Prefab(Thing("BadWorm", "Bad", 0.3f, null, 0, 0, typeof(WormMovements)))
         };
         Thing("DeletedItems", "Untagged", 12, null, -25, -2, typeof(DeletedItems));
         var enemyBird = Thing("EnemyBird", "badBird", 0.5f, null, 0, 0, typeof(EnemyBirdMovements), typeof(BadBird));
         Thing("Weight", "Wheel/Weight", 0.3f, enemyBird, 0, -0.6f, typeof(Projectile));
-        Obj("Enemy", null, true, 9, 0.3f).AddComponent<Enemy>().enemyBirdToSpawn = Prefab(enemyBird);
+        Obj("Enemy", null, true, 9, 0.3f).AddComponent<Enemy>().enemyBirdToSpawn = Engine.Prefab(enemyBird);
         Obj("Debris_Movements", null, true, 9, -3).AddComponent<Debris_Movements>().debris =
-            Prefab(Thing("Wheel", "Wheel/Weight", 0.5f, null, 0, 0, typeof(Wheel_Rotation)));
+            Engine.Prefab(Thing("Wheel", "Wheel/Weight", 0.5f, null, 0, 0, typeof(Wheel_Rotation)));
 
         var help = Add<HowToPlayMenus>("HowToPlayMenus");
-        help.howToPlayMenu = Obj("HowToPlay1", null, false);
-        Label("HowToPlay1Text", help.howToPlayMenu, "Fly with the arrow keys. Eat the good worms and dodge the bad ones.");
-        ButtonObj("HelpNext", help.howToPlayMenu, "Next");
-        help.howToPlayMenu_2 = Obj("HowToPlay2", null, false);
-        Label("HowToPlay2Text", help.howToPlayMenu_2, "Three good worms in a row open a tip. Find all five tips to win.");
-        ButtonObj("HelpPlay", help.howToPlayMenu_2, "Play");
-        ButtonObj("HelpButton", null, "?");
+        help.howToPlayMenu = Label("HowToPlay1", null, "Fly with the arrow keys. Eat the good worms and dodge the bad ones.", false).gameObject;
+        help.howToPlayMenu_2 = Label("HowToPlay2", null, "Three good worms in a row open a tip. Find all five tips to win.", false).gameObject;
 
         var tips = Add<TipsClient>("TipsClient");
         tips.objectsTOBeDisabledOR_Enabled_Tips = Obj("Tips", null, false);
         tips.TextObj = Obj("TipText", tips.objectsTOBeDisabledOR_Enabled_Tips);
         tips.TipsText = new[] { Label("TipHeader", tips.TextObj), Label("TipTrap", tips.TextObj), Label("TipDefense", tips.TextObj), Label("TipReward", tips.TextObj) };
         tips.awards = Label("TipAwards", tips.objectsTOBeDisabledOR_Enabled_Tips);
-        ButtonObj("CloseTip", tips.objectsTOBeDisabledOR_Enabled_Tips, "Got it");
 
         var quest = Add<Slider>("Progress").gameObject.AddComponent<QuestForPlayer>();
-        quest.WinMenu = Obj("WinMenu", null, false);
-        Label("WinText", quest.WinMenu, "You found all five tips!");
-        ButtonObj("NextLevel", quest.WinMenu, "Next");
+        quest.WinMenu = Label("WinMenu", null, "You found all five tips!", false).gameObject;
 
         var display = Add<TextDisplay>("TextDisplay");
         Label("HealthText", Add<Image>("Health").gameObject);
@@ -237,8 +214,7 @@ static class Scenes
 
         var buttons = Add<AudioSource>("ButtonScript").gameObject.AddComponent<ButtonScript>();
         buttons.clip = new AudioClip("buy");
-        bird.failMenu = Obj("FailScreen", null, false);
-        Label("FailText", bird.failMenu, "Lil Red needs help!");
+        bird.failMenu = Label("FailScreen", null, "Lil Red needs help!", false).gameObject;
         var store = Obj("Store", null, false);
         buttons.StoreMenu = new[] { bird.failMenu, store };
         buttons.inactiveButtons_H_and_S_Zero = new[]
@@ -253,13 +229,12 @@ static class Scenes
         buttons.storeDisplayText = new[] { "2 snacks buy 1 health.", "2 snacks buy 1 health and 5 seconds, or 10 seconds at full health." };
         display.StoreDisplay = Label("StoreText", store);
         display.snack = new[] { Label("Snacks", null), Label("StoreSnacks", store) };
-        ButtonObj("BuyHealth", store, "Buy");
-        ButtonObj("StoreBack", store, "Back");
     }
 
     // Help closes with QuestionsHowToPlay disabledMenu; aim = Cannon RotateLeft, RotateRight; a drag =
     // mouse, click DragLaunch DragStart, frames, mouse, click DragLaunch DragEnd; answers =
-    // QuestionsClient YesButton, NoButton, ExitButton, submitButton; post-test = DisplayObjects goToPost.
+    // QuestionsClient YesButton, NoButton, ExitButton, submitButton (Next); post-test = DisplayObjects
+    // goToPost; Restart = LevelManager LoadLevel Cannon.
     static void Cannon()
     {
         Add<MyTImeScaleClass>("MyTImeScaleClass");
@@ -267,15 +242,13 @@ static class Scenes
         Add<AudioSource>("ButonSound").gameObject.AddComponent<ButonSound>().clipA = new AudioClip("click");
         var help = Add<QuestionsHowToPlay>("QuestionsHowToPlay");
         help.fader = Fader();
-        help.howToPlayMenu = Obj("HowToPlay", null, false);
-        Label("HowToPlayText", help.howToPlayMenu, "Drag to launch the ball at a coin, then say whether the email is a phish.");
-        ButtonObj("HowToPlayClose", help.howToPlayMenu, "Play");
+        help.howToPlayMenu = Label("HowToPlay", null, "Drag to launch the ball at a coin, then say whether the email is a phish.", false).gameObject;
         Obj("Cannon", null, true, -8, -3).AddComponent<Cannon>().speed = 90;
 
         var ball = Thing("Ball", "Untagged", 0.5f, null, -8, -3, typeof(Rigidbody2D), typeof(DragLaunch), typeof(HT_Explode));
         var explosion = Add<AudioSource>("Explosion");
         explosion.clip = new AudioClip("explosion");
-        ball.GetComponent<HT_Explode>().explosion = Prefab(explosion.gameObject);
+        ball.GetComponent<HT_Explode>().explosion = Engine.Prefab(explosion.gameObject);
         var movement = ball.GetComponent<BowlingBallMovement>();
         movement.touchPanel = Add<Image>("TouchPanel").gameObject;
         for (int i = 0; i < 5; i++)
@@ -290,7 +263,6 @@ static class Scenes
         var menu = movement.questionMenu = client.questionMenu = Obj("QuestionMenu", null, false);
         client.image = Add<Image>("EmailImage", menu);
         client.questionImage = Enumerable.Range(1, 10).Select(i => new Sprite("email " + i)).ToArray();
-        Label("QuestionPrompt", menu, "Is this email a phish?");
         client.yesButton = ButtonObj("YesButton", menu, "Yes");
         client.noButton = ButtonObj("NoButton", menu, "No");
         client.answerDisplay = (client.AnswerDisplayText = Label("AnswerText", menu)).gameObject;
@@ -305,12 +277,11 @@ static class Scenes
         var change = (movement.win_Menu = Obj("WinMenu", null, false)).AddComponent<ChnageToSurvey>();
         change.text = new[] { (client.winText = Label("WinText", movement.win_Menu)).gameObject, Label("PostTestText", movement.win_Menu, "Well done! Now take the post-test.").gameObject };
         change.buttons = new[] { ButtonObj("TakeSurvey", movement.win_Menu, "Take the survey"), ButtonObj("PostTestButton", movement.win_Menu, "Post-test") };
-        client.failText = Label("FailText", movement.fail_Menu = Obj("FailMenu", null, false));
-        ButtonObj("RestartButton", movement.fail_Menu, "Restart");
+        movement.fail_Menu = (client.failText = Label("FailMenu", null, "", false)).gameObject;
         Add<DisplayObjects>("DisplayObjects").TEST = TestPanel(true);
 
         var crates = Add<SpawnCrateAtPosition>("SpawnCrateAtPosition");
-        crates.crateObj = Prefab(Obj("Crate"));
+        crates.crateObj = Engine.Prefab(Obj("Crate"));
         crates.objectsInParentPosition = new[] { Obj("CrateSpot", null, true, -9, -4).transform, Obj("CrateSpot", null, true, 9, -4).transform };
         var sky = Add<ReverseNormals>("Sky");
         sky.gameObject.AddComponent<MeshCollider>();
@@ -319,14 +290,12 @@ static class Scenes
         mesh.SetTriangles(new[] { 0, 1, 2, 0, 2, 3 }, 0);
     }
 
-    // Default = Volume_Slider DefualtButton, Save and exit = Volume_Slider SaveAndExit.
+    // Default = Volume_Slider DefualtButton, Save and exit = Volume_Slider SaveAndExit, Back =
+    // LevelManager LoadLevel Menu.
     static void Options()
     {
         var volume = Add<Volume_Slider>("Volume_Slider");
         volume.levelManager = Add<LevelManager>("LevelManager");
         volume.volume_slider = Add<Slider>("VolumeSlider");
-        ButtonObj("DefaultButton", null, "Default");
-        ButtonObj("SaveButton", null, "Save and exit");
-        ButtonObj("BackButton", null, "Back");
     }
 }

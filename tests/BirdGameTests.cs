@@ -31,10 +31,10 @@ public class BirdGameTests
     {
         using var play = new Play();
         var shown = play.NewPlayer("Ada", "load Game", "frames 1", "show");
-        Assert.Contains("HowToPlay1Text:", shown);
+        Assert.Contains("HowToPlay1:", shown);
         Assert.Contains("music: paused", shown);
         Assert.Equal(0, Time.timeScale);
-        Assert.Contains("HowToPlay2Text:", play.Run("click HowToPlayMenus buttonClicked", "frames 1", "show"));
+        Assert.Contains("HowToPlay2:", play.Run("click HowToPlayMenus buttonClicked", "frames 1", "show"));
 
         shown = play.Run("click HowToPlayMenus buttonClicked2", "frames 2", "show");
         Assert.DoesNotContain("HowToPlay", shown);
@@ -42,7 +42,7 @@ public class BirdGameTests
         Assert.Equal(1, Time.timeScale);
 
         shown = play.Run("click HowToPlayMenus helpButton", "frames 1", "show");
-        Assert.Contains("HowToPlay1Text:", shown);
+        Assert.Contains("HowToPlay1:", shown);
         Assert.Equal(0, Time.timeScale);
         play.Run("click HowToPlayMenus buttonClicked", "click HowToPlayMenus buttonClicked2", "frames 1");
         Assert.Equal(1, Time.timeScale);
@@ -103,13 +103,13 @@ public class BirdGameTests
         Assert.Contains("BadWorms: \"1\"", shown);
         Assert.Contains("Snacks: \"2\"", shown);
         Assert.Contains("HealthText: \"4\"", shown);
-        Assert.DoesNotContain("FailText", shown);
+        Assert.DoesNotContain("FailScreen", shown);
 
         shown = Feed(play, 1, 1, 1, 1) + play.Run("show");
         Assert.Equal(3, Count(shown, "sound: hurt"));
         Assert.Contains("sound: fail", shown);
         Assert.Contains("HealthText: \"0\"", shown);
-        Assert.Contains("FailText:", shown);
+        Assert.Contains("FailScreen:", shown);
         Assert.Equal(0, Time.timeScale);
     }
 
@@ -136,9 +136,9 @@ public class BirdGameTests
 
         shown = Feed(play, 0, 0, 0) + play.Run("show");
         Assert.Contains("TipHeader: \"Tip #5: Not sure if it is a Phish? Contact IT\"", shown);
-        Assert.DoesNotContain("WinText", shown);
+        Assert.DoesNotContain("WinMenu", shown);
         shown = play.Run("click TipsClient disableTips", "frames 120", "show");
-        Assert.Contains("WinText:", shown);
+        Assert.Contains("WinMenu:", shown);
         Assert.Contains("Progress: slider 1", shown);
         Assert.Equal(1, Count(shown, "sound: win"));
         Assert.Equal(0, Time.timeScale);
@@ -170,8 +170,8 @@ public class BirdGameTests
         shown = play.Run("frames 660", "show");
         Assert.Contains("sound: fail", shown);
         Assert.Contains("Timer: \"0\"", shown);
-        Assert.Contains("FailText:", shown);
-        Assert.Contains("FailText:", play.Run("click ButtonScript CheckIfHealthGreaterThanOne", "show"));
+        Assert.Contains("FailScreen:", shown);
+        Assert.Contains("FailScreen:", play.Run("click ButtonScript CheckIfHealthGreaterThanOne", "show"));
     }
 
     [Fact]
@@ -203,7 +203,7 @@ public class BirdGameTests
         Assert.Contains("FailContinue: image alpha 1", shown);
         Assert.Equal(0, Time.timeScale);
         shown = play.Run("click ButtonScript CheckIfHealthGreaterThanOne", "frames 2", "show");
-        Assert.DoesNotContain("FailText", shown);
+        Assert.DoesNotContain("FailScreen", shown);
         Assert.Equal(1, Time.timeScale);
     }
 

@@ -36,13 +36,13 @@ public class CannonTests
         using var play = new Play();
         var shown = play.NewPlayer("Ada", "load Game", "frames 2", "load Cannon", "show");
         Assert.Contains("Fader:", shown);
-        Assert.DoesNotContain("HowToPlayText", shown);
+        Assert.DoesNotContain("HowToPlay", shown);
         shown = play.Run("frames 200", "show");
-        Assert.Contains("HowToPlayText:", shown);
+        Assert.Contains("HowToPlay:", shown);
         Assert.True(shown.LastIndexOf("music: paused") > shown.LastIndexOf("music: resumed"));
         shown = play.Run("click QuestionsHowToPlay disabledMenu", "frames 1", "show");
         Assert.Contains("music: resumed", shown);
-        Assert.DoesNotContain("HowToPlayText", shown);
+        Assert.DoesNotContain("HowToPlay", shown);
     }
 
     [Fact]
@@ -112,7 +112,7 @@ public class CannonTests
             Assert.Contains($"QuestionsAnswered: \"{question}\"", play.Run("frames 1", "show"));
             Assert.Equal(question < 5, shown.Contains("ExitButton:"));
             Assert.Equal(question == 5, shown.Contains("NextButton:"));
-            if (question < 5) Assert.DoesNotContain("QuestionPrompt", play.Run("click QuestionsClient ExitButton", "frames 1", "show"));
+            if (question < 5) Assert.DoesNotContain("EmailImage", play.Run("click QuestionsClient ExitButton", "frames 1", "show"));
         }
         Assert.Equal(5, emails.Distinct().Count());
         Assert.Contains("AnsweredRight: \"4\"", play.Run("show"));
@@ -128,7 +128,7 @@ public class CannonTests
         using var play = InCannon(testStage: 2);
         for (int question = 1; question <= 5; question++) Answer(play, right: question > 2);
         var failed = play.Run("click QuestionsClient submitButton", "frames 1", "show");
-        Assert.Contains("FailText: \"You correctly answered 3/5 questions right.", failed);
+        Assert.Contains("FailMenu: \"You correctly answered 3/5 questions right.", failed);
         Assert.DoesNotContain("WinText", failed);
         Assert.Contains("scene: Cannon (5)", play.Run("click LevelManager LoadLevel Cannon", "frames 2"));
     }

@@ -10,13 +10,13 @@ public class PreTestTests
         using var play = new Play();
         var shown = play.NewPlayer("Ada", "show");
         Assert.Equal(1, PlayerPrefsManager.getDisplayCountPreTest());
-        Assert.Contains("StartTest: image", shown);
+        Assert.Contains("Landing:", shown);
         Assert.DoesNotContain("Question1", shown);
 
         shown = play.Run("click QuestionImplementing thankYouButton", "frames 1", "show");
         Assert.Contains("Question1: \"Which of the following is a Phishing attack?\"", shown);
         Assert.Contains("Answer5: dropdown \"Select Your Answer\"", shown);
-        Assert.DoesNotContain("StartTest", shown);
+        Assert.DoesNotContain("Landing", shown);
 
         play.Run("choose Answer1 3", "choose Answer2 1", "choose Answer3 2", "choose Answer4 2", "click QuestionImplementing SubmitButton");
         Assert.False(File.Exists("SaveData/Pre-Quiz.txt"));
@@ -30,7 +30,7 @@ public class PreTestTests
         shown = play.Run("click DisplayObjects goToPost", "frames 3", "show");
         Assert.Contains("scene: Menu (2)", shown);
         Assert.DoesNotContain("PreTestDone", shown);
-        Assert.DoesNotContain("StartTest", shown);
+        Assert.DoesNotContain("Landing", shown);
     }
 
     [Fact]

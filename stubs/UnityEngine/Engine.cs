@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float FrameTime = 1f / 60;
+        internal const float FrameTime = 1f / 60;
         public static bool quit;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
@@ -24,7 +24,6 @@ namespace UnityEngine
         // Active objects of the scene (prefabs left out) and their components, in the order made.
         public static IEnumerable<GameObject> Live() => objects.Where(g => !g.prefab && !g.destroyed && g.activeInHierarchy).ToList();
         public static IEnumerable<Component> Components => Live().SelectMany(g => g.components).ToList();
-        internal static string SceneName(int index) => scenes[index].name;
 
         public static void Start(IList<(string name, Action build)> sceneTable)
         {
@@ -43,10 +42,11 @@ namespace UnityEngine
         }
 
         // A prefab sits outside the scene: no frame callbacks, not found, only copied.
-        public static void Prefab(GameObject go)
+        public static GameObject Prefab(GameObject go)
         {
             go.prefab = true;
             foreach (var child in go.transform.children) Prefab(child.gameObject);
+            return go;
         }
 
         public static void Frame()

@@ -22,7 +22,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object other) => other is Object o ? this == o : other == null && IsNull(this);
         public override int GetHashCode() => id;
-        public override string ToString() => name;
 
         public static GameObject Instantiate(GameObject original) => Engine.Clone(original, null);
         public static GameObject Instantiate(GameObject original, Transform parent) => Engine.Clone(original, parent);
@@ -58,7 +57,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => active = value;
 
