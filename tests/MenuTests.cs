@@ -65,6 +65,7 @@ public class MenuTests
 
         Assert.Contains("scene: Conversation (3)", play.Run("load Menu", "key n down", "key r down", "frames 2", "key n up"));
         Assert.EndsWith("quit\n", play.Run("load Menu", "click ExitGame ClickExit"));
+        Assert.EndsWith("quit\n", play.Start("frames 1", "click LevelManager Exit"));
         Assert.Contains("quit", play.Start("key escape down", "frames 1"));
         Assert.True(Engine.quit);
     }
