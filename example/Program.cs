@@ -56,7 +56,7 @@ public static class Game
                 default: Console.WriteLine("unknown command: " + line); break;
             }
         }
-        catch (Exception e) when (!(e is TargetInvocationException))
+        catch (Exception e)
         {
             Console.WriteLine($"error: {line}: {e.Message}");
         }
