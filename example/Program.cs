@@ -82,7 +82,8 @@ public static class Game
         }
     }
 
-    // Prints every active object that shows something, with what it shows.
+    // Prints every active object that shows something, with what it shows: also where each moving
+    // piece is, the cannon's angle and each sound's clip and volume.
     static void Show()
     {
         foreach (var c in Engine.Components)
@@ -96,6 +97,10 @@ public static class Game
                 Slider s => "slider " + N(s.value),
                 Dropdown d => "dropdown " + Quote(d.captionText.text),
                 Image i => "image " + (i.sprite ? i.sprite.name + " " : "") + "alpha " + N(i.color.a),
+                Effect_MoveBy_A or PlayerMovements or WormMovements or Wheel_Rotation or EnemyBirdMovements or Projectile or DragLaunch or CoinRotation =>
+                    (c is WormMovements ? c.tag + " " : "") + $"at {N(c.transform.position.x)},{N(c.transform.position.y)}",
+                Cannon k => "angle " + N(k.transform.rotation.eulerAngles.z),
+                AudioSource a when a.clip => $"sound {a.clip.name} volume {N(a.volume)}",
                 _ => null
             };
             if (shown != null) Console.WriteLine($"{c.name}: {shown}");

@@ -24,6 +24,7 @@ public class BirdGameTests
     }
 
     static BirdCollisions Bird => Object.FindObjectOfType<BirdCollisions>();
+    static float Number(string text) => float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
     static int Count(string text, string part) => Regex.Matches(text, Regex.Escape(part)).Count;
 
     [Fact]
@@ -60,8 +61,7 @@ public class BirdGameTests
         var bird = GameObject.Find("Player").transform;
         play.Run("key right down", "frames 12");
         Assert.Equal(-5, bird.position.x, 3);
-        play.Run("frames 60", "key right up", "key up down", "frames 200");
-        Assert.Equal(new Vector3(-4, -0.36f, 0), bird.position);
+        Assert.Contains("Player: at -4,-0.36", play.Run("frames 60", "key right up", "key up down", "frames 200", "show"));
         play.Run("key up up", "key left down", "key down down", "frames 200");
         Assert.Equal(new Vector3(-9, -4.53f, 0), bird.position);
         Assert.Equal(Time.time * 0.05f, GameObject.Find("Background").GetComponent<Renderer>().material.mainTextureOffset.x, 4);
@@ -77,6 +77,25 @@ public class BirdGameTests
         Assert.True(edge.getGoodWormOutOfBound() > 0 && edge.getBadWormOutOfBound() > 0);
         Assert.Equal(0, Bird.getGoodCollideWorms() + Bird.getBadCollideWorms());
         Assert.All(Engine.Components.OfType<WormMovements>(), worm => Assert.True(worm.transform.position.x > -13));
+
+        // A player who reads where each worm is and what it is flies down to the good ones and up over
+        // the bad ones, and closes the tips that open.
+        string held = "up";
+        for (int look = 0; look < 600; look++)
+        {
+            var shown = play.Run("frames 3", "show");
+            if (shown.Contains("TipHeader")) play.Run("click TipsClient disableTips");
+            var next = Regex.Matches(shown, @"Worm\(Clone\): (Good|Bad) at (-?[\d.]+),").Select(m => (x: Number(m.Groups[2].Value), tag: m.Groups[1].Value))
+                .Where(worm => worm.x > -7).OrderBy(worm => worm.x).FirstOrDefault();
+            float y = Number(Regex.Match(shown, @"Player: at -?[\d.]+,(-?[\d.]+)").Groups[1].Value);
+            string want = next.tag == "Good" && next.x < -2.5f ? (y > -2.8f ? "down" : null) : "up";
+            if (want == held) continue;
+            play.Run(held == null ? "" : $"key {held} up", want == null ? "" : $"key {want} down");
+            held = want;
+        }
+        Assert.True(Bird.getGoodCollideWorms() > 1);
+        Assert.Equal(0, Bird.getBadCollideWorms());
+        play.Run("key up up", "key down up");
 
         var heard = play.Run("key down down", "frames 30", "key down up", "frames 1500");
         Assert.True(Bird.getGoodCollideWorms() > 0 && Bird.getBadCollideWorms() > 0);

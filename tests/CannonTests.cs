@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -49,11 +50,8 @@ public class CannonTests
     public void The_cannon_turns_a_drag_launches_the_ball_with_its_speed_and_a_ball_out_of_the_area_comes_back()
     {
         using var play = InCannon();
-        var cannon = Object.FindObjectOfType<Cannon>().transform;
-        play.Run("click Cannon RotateLeft");
-        Assert.Equal(1.5f, cannon.rotation.eulerAngles.z, 3);
-        play.Run("click Cannon RotateRight", "click Cannon RotateRight");
-        Assert.Equal(358.5f, cannon.rotation.eulerAngles.z, 3);
+        Assert.Contains("Cannon: angle 1.5", play.Run("click Cannon RotateLeft", "show"));
+        Assert.Contains("Cannon: angle 358.5", play.Run("click Cannon RotateRight", "click Cannon RotateRight", "show"));
 
         var start = Ball.position;
         Drag(play, 100, 100);
@@ -86,10 +84,11 @@ public class CannonTests
         Assert.Equal(2f / 60, System.Math.Abs(xs[1] - xs[0]), 3);
         Assert.Equal((turn + 61 * 3) % 360, coin.rotation.eulerAngles.y, 2);
 
+        Assert.Equal(5, Regex.Matches(play.Run("show"), "Coin: at ").Count);
         var shown = Drag(play, 300, 100) + play.Run("frames 10", "show");
         Assert.Contains("sound: explosion", shown);
         Assert.False(coin);
-        Assert.Equal(4, Engine.Live().Count(g => g.tag == "Coin"));
+        Assert.Equal(4, Regex.Matches(shown, "Coin: at ").Count);
         Assert.Single(Engine.Live(), g => g.name == "Explosion(Clone)");
         Assert.Equal(new Vector3(-8, -3, 0), Ball.position);
         Assert.DoesNotContain("EmailImage", shown);

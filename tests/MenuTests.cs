@@ -74,11 +74,9 @@ public class MenuTests
     public void Options_slider_moves_the_music_and_only_save_stores_the_volume_that_sound_effects_start_at()
     {
         using var play = new Play();
-        play.NewPlayer("Ada", "click LevelManager LoadLevel Options", "frames 2", "slide VolumeSlider 0.8", "frames 2");
-        var music = GameObject.Find("MusicManager").GetComponent<AudioSource>();
-        Assert.Equal(0.8f, music.volume);
-        play.Run("click Volume_Slider DefualtButton", "frames 2");
-        Assert.Equal(0.5f, music.volume);
+        var shown = play.NewPlayer("Ada", "click LevelManager LoadLevel Options", "frames 2", "slide VolumeSlider 0.8", "frames 2", "show");
+        Assert.Contains("MusicManager: sound menu music volume 0.8", shown);
+        Assert.Contains("MusicManager: sound menu music volume 0.5", play.Run("click Volume_Slider DefualtButton", "frames 2", "show"));
         Assert.Contains("scene: Menu (2)", play.Run("click Volume_Slider SaveAndExit", "frames 2"));
         Assert.Equal(0.5f, PlayerPrefsManager.GetMasterVolume());
 

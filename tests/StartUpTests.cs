@@ -14,10 +14,10 @@ public class StartUpTests
 
         play.Run("type NameField Ada", "frames 1", "click SavedLevelUpdates createAccountConinue", "frames 2");
         PlayerPrefsManager.SetMasterVolume(0.25f);
-        var second = play.Start("frames 190");
+        var second = play.Start("frames 190", "show");
         Assert.Contains("scene: Menu (2)", second);
         Assert.DoesNotContain("PlayerName", second);
-        Assert.Equal(0.25f, GameObject.Find("MusicManager").GetComponent<AudioSource>().volume);
+        Assert.Contains("MusicManager: sound menu music volume 0.25", second);
     }
 
     [Fact]
@@ -32,13 +32,8 @@ public class StartUpTests
     public void The_splash_logo_waits_its_delay_then_moves_by_its_offset_at_its_speed_and_stops()
     {
         using var play = new Play();
-        play.Start("frames 1");
-        var logo = GameObject.Find("Logo").transform;
-        play.Run("frames 29");
-        Assert.Equal(Vector3.zero, logo.position);
-        play.Run("frames 60");
-        Assert.Equal(1, logo.position.y, 1);
-        play.Run("frames 70");
-        Assert.Equal(new Vector3(0, 2, 0), logo.position);
+        Assert.Contains("Logo: at 0,0\n", play.Start("frames 30", "show"));
+        Assert.Contains("Logo: at 0,1\n", play.Run("frames 60", "show"));
+        Assert.Contains("Logo: at 0,2\n", play.Run("frames 70", "show"));
     }
 }
