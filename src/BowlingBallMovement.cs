@@ -131,7 +131,7 @@ public class BowlingBallMovement : MonoBehaviour
 	
     public bool isquestionMenuDisplay()
     {
-        return displayMenu;
+        return questionMenu.activeInHierarchy;
     }
 
     public void setFindCoin(bool f)

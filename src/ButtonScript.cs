@@ -312,7 +312,7 @@ public class ButtonScript : MonoBehaviour
         {
             case1();
         }
-        else if (birdCollisions.getHealth() <= 0 && birdCollisions.getSnack() > 2)
+        else if (birdCollisions.getHealth() <= 0 && birdCollisions.getSnack() >= 2)
         {
             case2();
         }

@@ -51,14 +51,13 @@ public class DragLaunch : MonoBehaviour {
         dragEnd = Input.mousePosition;
         timeEnd = Time.time;
 
-        // A press and release in the same frame gives zero duration, so the divisions below yield
-        // infinity or NaN.
+        // A press and release in the same frame gives zero duration: no force, so nothing launches.
         float dragDuration = timeEnd - timeStart;
-        float launchForceX = (dragEnd.x - dragStart.x) / dragDuration;
-        float launchForceY = (dragEnd.y - dragStart.y) / dragDuration;
-        // Example: 200 pixels over 0.5 s is 400 per second, times 0.19 and a deltaTime of 0.02
-        // gives about 1.52.
-        Vector3 launchVelocity = new Vector3(launchForceX * 0.19f * Time.deltaTime, launchForceY * 0.19f * Time.deltaTime, 0);
+        float launchForceX = dragDuration > 0 ? (dragEnd.x - dragStart.x) / dragDuration : 0;
+        float launchForceY = dragDuration > 0 ? (dragEnd.y - dragStart.y) / dragDuration : 0;
+        // Example: 200 pixels over 0.5 s is 400 per second, times 0.19 and a fixed step of 1/60 s
+        // (not the last frame's time, so every frame rate launches alike) gives about 1.27.
+        Vector3 launchVelocity = new Vector3(launchForceX * 0.19f / 60f, launchForceY * 0.19f / 60f, 0);
         ball.setTimeDuration(dragDuration);
         // A zero velocity launches nothing and sets hasBallMoved to true.
         if (launchVelocity == Vector3.zero)

@@ -36,8 +36,8 @@ public class LevelChecker : MonoBehaviour {
             storageClient.hideFile();
         }
 
-        // Holding N and R together skips to the next scene.
-        if (Input.GetKey(KeyCode.N) && Input.GetKey(KeyCode.R))
+        // Pressing N and R together skips to the next scene, once however long they are held.
+        if (Input.GetKey(KeyCode.N) && Input.GetKey(KeyCode.R) && (Input.GetKeyDown(KeyCode.N) || Input.GetKeyDown(KeyCode.R)))
         {
             LevelManager levelManager;
             print("Find level Manager");

@@ -93,12 +93,12 @@ public class PlayerPrefsManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// True only when the stored value is exactly 1 and the level is below the current scene index.
+    /// True when the stored level has reached the level and the level is below the current scene index.
     /// </summary>
     public static bool GetIsLevelUnlucked(int level)
     {
         int isLevelUnlucked = PlayerPrefs.GetInt(LEVEL_KEY);
-        bool isLevelUnluckedBool = (isLevelUnlucked == 1);
+        bool isLevelUnluckedBool = (isLevelUnlucked >= level);
 
         if (level <= SceneManager.GetActiveScene().buildIndex - 1)
         {

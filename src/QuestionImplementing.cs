@@ -52,17 +52,17 @@ public class QuestionImplementing : MonoBehaviour
         phishingAnswer2[1, 0] = "Access your account using your bank website";
         phishingAnswer2[1, 1] = "0";
         phishingAnswer2[2, 0] = "Click the link and provide the required information";
-        phishingAnswer2[2, 1] = "0";
+        phishingAnswer2[2, 1] = "1";
         phishingAnswer2[3, 0] = "Call the bank ";
-        phishingAnswer2[3, 1] = "1";
+        phishingAnswer2[3, 1] = "0";
 
         phishingQuestions[2] = "You received an email from the IT department at your university asking for your username and password to upgrade your allocated quota for effective use. What should you NOT do?";
         phishingAnswer3[0, 0] = "Select Your Answer";
         phishingAnswer3[0, 1] = "e";
         phishingAnswer3[1, 0] = "Reply the email with your login information ";
-        phishingAnswer3[1, 1] = "0";
+        phishingAnswer3[1, 1] = "1";
         phishingAnswer3[2, 0] = "Contact the IT department ";
-        phishingAnswer3[2, 1] = "1";
+        phishingAnswer3[2, 1] = "0";
         phishingAnswer3[3, 0] = "Ignore the email";
         phishingAnswer3[3, 1] = "0";
 

@@ -97,7 +97,7 @@ public class _XMLDataStorageClient : MonoBehaviour {
 			int counterMin = seconds % 60;
 			File.AppendAllText (xmlFile, "\r\nCompletion Time: " + (min + ":" + counterMin) + " Min");
 		} else {
-			File.AppendAllText (xmlFile, "\r\nCompletion Time: ." + seconds + " Sec");
+			File.AppendAllText (xmlFile, "\r\nCompletion Time: " + seconds + " Sec");
 		}
 	}
 		

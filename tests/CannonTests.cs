@@ -59,6 +59,10 @@ public class CannonTests
         play.Run("frames 5");
         Assert.Equal(start, Ball.position);
 
+        play.Run("click DragLaunch DragStart", "mouse 300 100", "click DragLaunch DragEnd", "frames 5");
+        Assert.Equal(start, Ball.position);
+        Assert.Equal(5, Engine.Components.OfType<CoinRotation>().Count());
+
         Drag(play, 100, 300);
         Assert.Equal(200 / 0.5f * 0.19f / 60 * 20, Ball.GetComponent<Rigidbody2D>().velocity.y, 2);
         play.Run("frames 6");
@@ -146,7 +150,7 @@ public class CannonTests
         Assert.Equal(2, PlayerPrefsManager.getDisplayCountPreTest());
         Assert.Contains("Question1: \"What is the best way to protect against phishing attacks?\"", shown);
         Assert.Contains("Question5: \"Which of the following is a Phishing attack?\"", shown);
-        shown = play.Run("choose Answer1 1", "choose Answer2 2", "choose Answer3 2", "choose Answer4 3", "choose Answer5 3",
+        shown = play.Run("choose Answer1 1", "choose Answer2 2", "choose Answer3 1", "choose Answer4 2", "choose Answer5 3",
             "click QuestionImplementing SubmitButton", "frames 1", "show");
         Assert.Contains("PostTestDone:", shown);
         Assert.Contains("SurveyButton:", shown);

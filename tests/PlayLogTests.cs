@@ -21,8 +21,8 @@ public class PlayLogTests
         string Section(int number) => Regex.Escape("\r\n<><><><><><><><><><><><>><><><><><><><><><><><><><><><><><><><><><>\r\nLEVEL ONE, SECTION " + number)
             + "\r\nTIME STARTED: [^\r]+";
         var answer = "\r\n-+\r\nQUESTION:\r\nQuestion Index: (10|[1-9])\r\nPlayer Response: [01]";
-        Assert.Matches("^BIRD Life Documentations\r\n" + Section(1) + "\r\nCompletion Time: \\.[67] Sec" + Section(2) + "\r\nCompletion Time: 1:[0-9]+ Min"
-            + Section(3) + "(" + answer + "){5}\r\nCompletion Time: \\.[0-9]+ Sec$", log);
+        Assert.Matches("^BIRD Life Documentations\r\n" + Section(1) + "\r\nCompletion Time: [67] Sec" + Section(2) + "\r\nCompletion Time: 1:[0-9]+ Min"
+            + Section(3) + "(" + answer + "){5}\r\nCompletion Time: [0-9]+ Sec$", log);
         Assert.Equal(5, Regex.Matches(log, "Player Response: 1").Count);
     }
 

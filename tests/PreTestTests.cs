@@ -18,14 +18,14 @@ public class PreTestTests
         Assert.Contains("Answer5: dropdown \"Select Your Answer\"", shown);
         Assert.DoesNotContain("Landing", shown);
 
-        play.Run("choose Answer1 3", "choose Answer2 1", "choose Answer3 2", "choose Answer4 2", "click QuestionImplementing SubmitButton");
+        play.Run("choose Answer1 3", "choose Answer2 2", "choose Answer3 2", "choose Answer4 2", "click QuestionImplementing SubmitButton");
         Assert.False(File.Exists("SaveData/Pre-Quiz.txt"));
         shown = play.Run("choose Answer5 1", "click QuestionImplementing SubmitButton", "frames 1", "show");
         Assert.DoesNotContain("Question1", shown);
         Assert.Contains("PreTestDone:", shown);
         Assert.StartsWith("Pre-Test Results\r\n1) Which of the following is a Phishing attack?\r\n\t1\r\n2) You received an email from your bank",
             File.ReadAllText("SaveData/Pre-Quiz.txt"));
-        Assert.Equal(new[] { "\t1", "\t0", "\t1", "\t1", "\t1" }, System.Array.FindAll(File.ReadAllLines("SaveData/Pre-Quiz.txt"), l => l.StartsWith("\t")));
+        Assert.Equal(new[] { "\t1", "\t1", "\t0", "\t1", "\t1" }, System.Array.FindAll(File.ReadAllLines("SaveData/Pre-Quiz.txt"), l => l.StartsWith("\t")));
 
         shown = play.Run("click DisplayObjects goToPost", "frames 3", "show");
         Assert.Contains("scene: Menu (2)", shown);

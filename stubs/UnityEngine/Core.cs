@@ -35,11 +35,14 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<string> held = new HashSet<string>();
+        // Keys pressed since the last frame: GetKeyDown holds for the one frame after the press.
+        static readonly HashSet<string> pressed = new HashSet<string>();
         public static Vector3 mousePosition { get; set; }
         public static Vector3 acceleration => Vector3.zero;
 
         public static bool GetKey(string name) => held.Contains(name);
         public static bool GetKey(KeyCode key) => held.Contains(key.ToString().ToLowerInvariant());
+        public static bool GetKeyDown(KeyCode key) => pressed.Contains(key.ToString().ToLowerInvariant());
 
         public static float GetAxisRaw(string axisName) =>
             axisName == "Horizontal" ? Axis("right", "left") : axisName == "Vertical" ? Axis("up", "down") : 0;
@@ -48,12 +51,16 @@ namespace UnityEngine
 
         public static void SetKey(string name, bool down)
         {
-            if (down) held.Add(name); else held.Remove(name);
+            if (!down) held.Remove(name);
+            else if (held.Add(name)) pressed.Add(name);
         }
+
+        internal static void EndFrame() => pressed.Clear();
 
         internal static void Reset()
         {
             held.Clear();
+            pressed.Clear();
             mousePosition = Vector3.zero;
         }
     }

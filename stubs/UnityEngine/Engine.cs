@@ -78,6 +78,7 @@ namespace UnityEngine
                     c.gameObject.components.Remove(c);
                 }
             destroyQueue.Clear();
+            Input.EndFrame();
             if (loading) Load(pendingScene, true);
         }
 
