@@ -6,11 +6,11 @@ using UnityEngine;
 public class PlayerMovements : MonoBehaviour {
 
     Rigidbody2D rigid;
-    bool move;
+    bool canMove;
     HowToPlayMenus howToPlay;
     QuestForPlayer questForPlayer;
     GameObject temHowToPlay;
-    private Animator anime;
+    private Animator animator;
     BirdCollisions birdCollisions;
     ButtonScript buttonScript;
     float horizontal;
@@ -20,13 +20,13 @@ public class PlayerMovements : MonoBehaviour {
     bool isPaused;
     bool timerStart;
     Vector3 initialDirection = Vector3.zero;
-    TipsClient initialQuestions;
+    TipsClient tipsClient;
     MusicManager musicManager;
 
     // Use this for initialization
     void Start () {
 
-        initialQuestions = FindObjectOfType<TipsClient>();
+        tipsClient = FindObjectOfType<TipsClient>();
         // Calibrates tilt: the current x reading counts as neutral; y uses a fixed neutral value.
         initialDirection.x = Input.acceleration.x;
         initialDirection.y = -0.6096436f;
@@ -38,7 +38,7 @@ public class PlayerMovements : MonoBehaviour {
         buttonScript = FindObjectOfType<ButtonScript>();
         questForPlayer = FindObjectOfType<QuestForPlayer>();
         birdCollisions = FindObjectOfType<BirdCollisions>();
-        anime = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
 
         howToPlay = FindObjectOfType<HowToPlayMenus>();
     }
@@ -72,16 +72,16 @@ public class PlayerMovements : MonoBehaviour {
 
         // Exact float comparison: the opening help shows only if y is exactly -3 and movement has
         // not been allowed yet.
-        if (transform.position.y == -3 && !move)
+        if (transform.position.y == -3 && !canMove)
         {
-            anime.enabled = false;
+            animator.enabled = false;
             howToPlay.howToPlay();
             Time.timeScale = 0;
             isPaused = true;
             musicManager.setOffSounds(isPaused);
             return;
         }
-        else if (howToPlay.getHelp() || questForPlayer.IsDisabled() || birdCollisions.isDisplay() || buttonScript.IsActive() || initialQuestions.getFreeze())
+        else if (howToPlay.getHelp() || questForPlayer.IsDisabled() || birdCollisions.isDisplay() || buttonScript.IsActive() || tipsClient.getFreeze())
         {
             if (howToPlay.getHelp())
             {
@@ -118,16 +118,16 @@ public class PlayerMovements : MonoBehaviour {
     {
         Vector3 birdsPosition = transform.position;
 
-        if (birdsPosition.y == -3 && !move)
+        if (birdsPosition.y == -3 && !canMove)
         {
             Time.timeScale = 0;
-            anime.enabled = false;
+            animator.enabled = false;
             howToPlay.howToPlay();
             isPaused = true;
             musicManager.setOffSounds(isPaused);
             return;
         }
-        else if (howToPlay.getHelp() || questForPlayer.IsDisabled() || birdCollisions.isDisplay() || buttonScript.IsActive() || initialQuestions.getFreeze())
+        else if (howToPlay.getHelp() || questForPlayer.IsDisabled() || birdCollisions.isDisplay() || buttonScript.IsActive() || tipsClient.getFreeze())
         {
             if (howToPlay.getHelp())
             {
@@ -147,7 +147,7 @@ public class PlayerMovements : MonoBehaviour {
             isPaused = false;
             musicManager.setOffSounds(isPaused);
 
-            // This local hides the move field, so the tilt vector does not change it.
+            // The tilt away from the neutral reading taken in Start.
             Vector3 move = Vector3.zero;
             move.x = Input.acceleration.x - initialDirection.x;
             move.y = Input.acceleration.y - initialDirection.y;
@@ -172,12 +172,12 @@ public class PlayerMovements : MonoBehaviour {
     /// </summary>
     public void birdIsMove_Able(bool T)
     {
-        move = T;
+        canMove = T;
     }
 
     public bool getBirdIsMoving()
     {
-        return move;
+        return canMove;
     }
 
     public bool getIsPaused()

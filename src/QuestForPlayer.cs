@@ -12,7 +12,7 @@ public class QuestForPlayer : MonoBehaviour
     Slider slider;
     bool disable;
     bool isFull;
-    TipsClient initialQuestion;
+    TipsClient tipsClient;
 
 
     float LengthOfProgressBar = 4f;
@@ -21,7 +21,7 @@ public class QuestForPlayer : MonoBehaviour
     void Start()
     {
         birdCollisions = FindObjectOfType<BirdCollisions>();
-        initialQuestion = FindObjectOfType<TipsClient>();
+        tipsClient = FindObjectOfType<TipsClient>();
         slider = GetComponent<Slider>();
 
     }

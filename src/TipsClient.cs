@@ -46,7 +46,7 @@ public class TipsClient : MonoBehaviour
 
         // The bag returns the last item added first, so items[4] ("Tip #1") is shown first and
         // items[0] ("Tip #5") last.
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < items.Length; i++)
         {
             tips.Add(items[i]);
         }
@@ -88,8 +88,7 @@ public class TipsClient : MonoBehaviour
         }
         if (tipsCount == 5)
         {
-            QuestForPlayer temp = FindObjectOfType<QuestForPlayer>();
-            temp.enableWinMenu();
+            questForPlayer.enableWinMenu();
         }
     }
 
