@@ -9,12 +9,12 @@ public class MusicManager : MonoBehaviour {
 
     public AudioClip[] clipsOfEachLevel;
     private AudioSource Music;
-    private GameObject LM;
+    private GameObject musicManagerObject;
     PlayerMovements playerMovements;
     QuestionsHowToPlay questionHowtoPlay;
     private bool findPlayer;
     private float sliderVolume;
-    private bool findHowToPlayMenus;
+    private bool soundsOff;
     // Use this for initialization
     void Awake () {
         // Survives scene loads so music continues across them.
@@ -23,7 +23,7 @@ public class MusicManager : MonoBehaviour {
 
     void Start()
     {
-        LM = GameObject.Find("MusicManager");
+        musicManagerObject = GameObject.Find("MusicManager");
         Music = GetComponent<AudioSource>();
     }
 
@@ -42,7 +42,7 @@ public class MusicManager : MonoBehaviour {
         }
 
         // Music pauses only while a player exists and the pause flag is set.
-        if (findPlayer && findHowToPlayMenus)
+        if (findPlayer && soundsOff)
         {
             Music.Pause();
         }
@@ -95,6 +95,6 @@ public class MusicManager : MonoBehaviour {
 
     public void setOffSounds(bool b)
     {
-        findHowToPlayMenus = b;
+        soundsOff = b;
     }
 }

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class PasswordPopup : MonoBehaviour
 {
 
-    SurveySecurity surveyS;
+    SurveySecurity surveySecurity;
     public GameObject password;
     public GameObject cancelB;
     public GameObject textField;
@@ -17,7 +17,7 @@ public class PasswordPopup : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        surveyS = FindObjectOfType<SurveySecurity>();
+        surveySecurity = FindObjectOfType<SurveySecurity>();
         levelManager = FindObjectOfType<LevelManager>();
         // The error message starts hidden.
         wrongPass.SetActive(false);
@@ -31,7 +31,7 @@ public class PasswordPopup : MonoBehaviour
 
     public void callGoToSurveyLink()
     {
-        surveyS.GoToSurveyLink();
+        surveySecurity.GoToSurveyLink();
     }
 
     public GameObject getpass()

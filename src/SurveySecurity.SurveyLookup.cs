@@ -3,20 +3,20 @@ using UnityEngine;
 public partial class SurveySecurity : MonoBehaviour {
 	private bool foundSurvey;
 	private GameObject survey;
-	private PasswordPopup pass;
+	private PasswordPopup passwordPopup;
 	private LevelManager levelManager;
-	private LevelChecker lChecker;
+	private LevelChecker levelChecker;
 	// Use this for initialization
 	void Start () {	
 		DontDestroyOnLoad (this.gameObject);
 		levelManager = FindObjectOfType<LevelManager> ();
-		lChecker = FindObjectOfType<LevelChecker> ();
+		levelChecker = FindObjectOfType<LevelChecker> ();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if (GameObject.Find ("Survey")) {
-			pass = FindObjectOfType<PasswordPopup> ();
+			passwordPopup = FindObjectOfType<PasswordPopup> ();
 			survey = GameObject.Find ("Survey");
 			foundSurvey = true;
 		} else {
