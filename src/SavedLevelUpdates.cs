@@ -9,15 +9,15 @@ using System;
 public class SavedLevelUpdates : MonoBehaviour {
 
 	// Use this for initialization
-	private LevelManager levelManger;
+	private LevelManager levelManager;
 	private GameObject saveData;
-	private GameObject[] level1 = new GameObject[3];
+	private GameObject[] levelButtons = new GameObject[3];
 	private static bool index;
 	private static int level;
 	void Start () {
 		PlayerPrefsManager.SetLevelUnlucked (PlayerPrefsManager.getIndexOfLevel ());
 		DontDestroyOnLoad (this.gameObject);
-		levelManger = FindObjectOfType<LevelManager> ();
+		levelManager = FindObjectOfType<LevelManager> ();
 		level = PlayerPrefsManager.getIndexOfLevel ();
 		nameTemp = PlayerPrefsManager.getName ();
 	}
@@ -42,9 +42,9 @@ public class SavedLevelUpdates : MonoBehaviour {
     
 
 	public void hasSavedLevels(){
-		levelManger = FindObjectOfType<LevelManager> ();
+		levelManager = FindObjectOfType<LevelManager> ();
 		PlayerPrefsManager.SetLevelUnlucked (0,true);
-		levelManger.LoadNextLevel ();
+		levelManager.LoadNextLevel ();
 	}
 
 	public void disableSavedata (){
@@ -91,14 +91,14 @@ public class SavedLevelUpdates : MonoBehaviour {
 		} else {
 			PlayerPrefsManager.setname (nameTemp);
 		}
-		levelManger = FindObjectOfType<LevelManager> ();
-		levelManger.LoadNextLevel ();
+		levelManager = FindObjectOfType<LevelManager> ();
+		levelManager.LoadNextLevel ();
 	}
 
 	void displayWelcome(){
 		if (GameObject.Find ("Welcome")) {
-			GameObject player = GameObject.Find ("Welcome");
-			Text text = player.GetComponent<Text> ();
+			GameObject welcome = GameObject.Find ("Welcome");
+			Text text = welcome.GetComponent<Text> ();
 			text.text = "You're login as " + PlayerPrefsManager.getName ();
 		}
 	}
@@ -111,16 +111,16 @@ public class SavedLevelUpdates : MonoBehaviour {
 				saveData = GameObject.Find ("SavedLevel");
 
 				if (GameObject.Find ("Lev0Button")) {
-					level1 [0] = GameObject.Find ("Lev0Button");
-					level1 [0].SetActive (true);
+					levelButtons [0] = GameObject.Find ("Lev0Button");
+					levelButtons [0].SetActive (true);
 				}
 				if (GameObject.Find ("Lev1Button")) {
-					level1 [1] = GameObject.Find ("Lev1Button");
-					level1 [1].SetActive (true);
+					levelButtons [1] = GameObject.Find ("Lev1Button");
+					levelButtons [1].SetActive (true);
 				}
 				if (GameObject.Find ("Lev2Button")) {
-					level1 [2] = GameObject.Find ("Lev2Button");
-					level1 [2].SetActive (true);
+					levelButtons [2] = GameObject.Find ("Lev2Button");
+					levelButtons [2].SetActive (true);
 				}
 			}
 		} else {
@@ -129,30 +129,30 @@ public class SavedLevelUpdates : MonoBehaviour {
 				saveData = GameObject.Find ("SavedLevel");
 
 				if (GameObject.Find ("Lev0Button")) {
-					level1 [0] = GameObject.Find ("Lev0Button");
+					levelButtons [0] = GameObject.Find ("Lev0Button");
 					// Buttons unlock at level index 3, 4 and 5, the scene indices of the three
 					// sections.
 					if (PlayerPrefsManager.getIndexOfLevel () >= 3) {
-						level1 [0].SetActive (true);
+						levelButtons [0].SetActive (true);
 					} else {
-						level1 [0].SetActive (false);
+						levelButtons [0].SetActive (false);
 					}
 				}
 
 				if (GameObject.Find ("Lev1Button")) {
-					level1 [1] = GameObject.Find ("Lev1Button");
+					levelButtons [1] = GameObject.Find ("Lev1Button");
 					if (PlayerPrefsManager.getIndexOfLevel () >= 4) {
-						level1 [1].SetActive (true);
+						levelButtons [1].SetActive (true);
 					} else {
-						level1 [1].SetActive (false);
+						levelButtons [1].SetActive (false);
 					}
 				}
 				if (GameObject.Find ("Lev2Button")) {
-					level1 [2] = GameObject.Find ("Lev2Button");
+					levelButtons [2] = GameObject.Find ("Lev2Button");
 					if (PlayerPrefsManager.getIndexOfLevel () >= 5) {
-						level1 [2].SetActive (true);
+						levelButtons [2].SetActive (true);
 					} else {
-						level1 [2].SetActive (false);
+						levelButtons [2].SetActive (false);
 					}
 				}
 			}
@@ -161,13 +161,10 @@ public class SavedLevelUpdates : MonoBehaviour {
 
 	public void BackToNamePlayerScene(){
 		if (GameObject.Find ("NotyouButton")) {
-			GameObject noButton = GameObject.Find ("NotyouButton");
-
-
 			// Unlocks level 0 again before returning to name entry for a different player.
 			PlayerPrefsManager.SetLevelUnlucked (0, true);
-			levelManger = FindObjectOfType<LevelManager> ();
-			levelManger.LoadLevel ("PlayerName");
+			levelManager = FindObjectOfType<LevelManager> ();
+			levelManager.LoadLevel ("PlayerName");
 		}
 	}
 }
