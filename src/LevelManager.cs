@@ -24,9 +24,9 @@ public class LevelManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Runs every frame; SetLevelUnlucked only raises the stored index, so repeating it is
+        // Runs every frame; SetLevelUnlocked only raises the stored index, so repeating it is
         // harmless.
-        PlayerPrefsManager.SetLevelUnlucked(SceneManager.GetActiveScene().buildIndex);
+        PlayerPrefsManager.SetLevelUnlocked(SceneManager.GetActiveScene().buildIndex);
 
         if (Input.GetKey("escape"))
         {

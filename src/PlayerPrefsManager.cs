@@ -12,7 +12,7 @@ public class PlayerPrefsManager : MonoBehaviour {
     const string DIFFICULT_KEY = "difficulty";
     const string LEVEL_KEY = "level_unlucked";
 
-    const string playerName = "name";
+    const string PLAYER_NAME_KEY = "name";
     static string tempName;
     static int index;
 
@@ -59,7 +59,7 @@ public class PlayerPrefsManager : MonoBehaviour {
     /// <summary>
     /// Raises the stored level only; scene 6 is never recorded.
     /// </summary>
-    public static void SetLevelUnlucked(int level)
+    public static void SetLevelUnlocked(int level)
     {
        
         if (level != 6 )
@@ -76,7 +76,7 @@ public class PlayerPrefsManager : MonoBehaviour {
     /// <summary>
     /// Lowers the stored level only when restart is true; scene 6 is skipped.
     /// </summary>
-    public static void SetLevelUnlucked(int level, bool restart)
+    public static void SetLevelUnlocked(int level, bool restart)
     {
         if (level != 6)
         {
@@ -95,14 +95,14 @@ public class PlayerPrefsManager : MonoBehaviour {
     /// <summary>
     /// True when the stored level has reached the level and the level is below the current scene index.
     /// </summary>
-    public static bool GetIsLevelUnlucked(int level)
+    public static bool GetIsLevelUnlocked(int level)
     {
-        int isLevelUnlucked = PlayerPrefs.GetInt(LEVEL_KEY);
-        bool isLevelUnluckedBool = (isLevelUnlucked >= level);
+        int unlockedLevel = PlayerPrefs.GetInt(LEVEL_KEY);
+        bool isLevelUnlocked = (unlockedLevel >= level);
 
         if (level <= SceneManager.GetActiveScene().buildIndex - 1)
         {
-            return isLevelUnluckedBool;
+            return isLevelUnlocked;
         }
         else
         {
@@ -122,12 +122,12 @@ public class PlayerPrefsManager : MonoBehaviour {
     public static void setname(string name)
     {
         tempName = name;
-        PlayerPrefs.SetString(playerName, name);
+        PlayerPrefs.SetString(PLAYER_NAME_KEY, name);
     }
 
     public static string getName()
     {
-        return PlayerPrefs.GetString(playerName);
+        return PlayerPrefs.GetString(PLAYER_NAME_KEY);
     }
 
     /// <summary>
@@ -136,14 +136,14 @@ public class PlayerPrefsManager : MonoBehaviour {
     public static void setDisplayCountPreTest(int c)
     {
          
-        PlayerPrefs.SetInt(preTestDisplayCount, c);
+        PlayerPrefs.SetInt(PRE_TEST_DISPLAY_KEY, c);
     }
     
     public static int getDisplayCountPreTest()
     {
        
-        return PlayerPrefs.GetInt(preTestDisplayCount);
+        return PlayerPrefs.GetInt(PRE_TEST_DISPLAY_KEY);
     }
 
-    private static string preTestDisplayCount = "DISPLAY";
+    private static string PRE_TEST_DISPLAY_KEY = "DISPLAY";
  }

@@ -15,7 +15,7 @@ public class SavedLevelUpdates : MonoBehaviour {
 	private static bool index;
 	private static int level;
 	void Start () {
-		PlayerPrefsManager.SetLevelUnlucked (PlayerPrefsManager.getIndexOfLevel ());
+		PlayerPrefsManager.SetLevelUnlocked (PlayerPrefsManager.getIndexOfLevel ());
 		DontDestroyOnLoad (this.gameObject);
 		levelManager = FindObjectOfType<LevelManager> ();
 		level = PlayerPrefsManager.getIndexOfLevel ();
@@ -43,7 +43,7 @@ public class SavedLevelUpdates : MonoBehaviour {
 
 	public void hasSavedLevels(){
 		levelManager = FindObjectOfType<LevelManager> ();
-		PlayerPrefsManager.SetLevelUnlucked (0,true);
+		PlayerPrefsManager.SetLevelUnlocked (0,true);
 		levelManager.LoadNextLevel ();
 	}
 
@@ -162,7 +162,7 @@ public class SavedLevelUpdates : MonoBehaviour {
 	public void BackToNamePlayerScene(){
 		if (GameObject.Find ("NotyouButton")) {
 			// Unlocks level 0 again before returning to name entry for a different player.
-			PlayerPrefsManager.SetLevelUnlucked (0, true);
+			PlayerPrefsManager.SetLevelUnlocked (0, true);
 			levelManager = FindObjectOfType<LevelManager> ();
 			levelManager.LoadLevel ("PlayerName");
 		}
