@@ -16,7 +16,7 @@ public class LevelChecker : MonoBehaviour {
     void Start () {
         // Keeps the timer running across scene changes.
         DontDestroyOnLoad(gameObject);
-        storageClient.getfilePath(Application.persistentDataPath);
+        storageClient.setAndroidDirectory(Application.persistentDataPath);
         isAndroid = false;
         storageClient.IsAndroid(isAndroid);
         
@@ -62,7 +62,7 @@ public class LevelChecker : MonoBehaviour {
         {
             _XMLDataStorage.setTime((int) time);
             time = 0;
-            storageClient.getData();
+            storageClient.writeLog();
         }
     }
 

@@ -274,7 +274,7 @@ public class QuestionsClient : MonoBehaviour {
 			image.sprite = q.getQuestion();
 			returnAnswer = q.getAnswer();
 
-			// Must run before an answer button calls storageClient.getData, which writes this
+			// Must run before an answer button calls storageClient.writeLog, which writes this
 			// index to the log.
 			_XMLDataStorage.NextQuestion(q.getIndex().ToString());
 
@@ -349,7 +349,7 @@ public class QuestionsClient : MonoBehaviour {
         }
 		// Writes the answer just stored in _XMLDataStorage to the log, so it must follow
 		// YourAnswer.
-		storageClient.getData();
+		storageClient.writeLog();
     }
 
 	public Scrollbar scrollBar;
@@ -396,7 +396,7 @@ public class QuestionsClient : MonoBehaviour {
                 exitButton_Text_Next_.SetActive(false);
                 exitButtonReplay.SetActive(true);
             }
-		storageClient.getData();
+		storageClient.writeLog();
     }
 
     public void submitButton() {

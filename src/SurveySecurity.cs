@@ -22,7 +22,7 @@ public partial class SurveySecurity : MonoBehaviour {
         // Open access needs zero timer, scene 3 or later and a shown post-test, or, on the survey
         // screen, both the pre- and post-test files; otherwise the password popup shows.
         if ((timerForGame == 0 && SceneManager.GetActiveScene().buildIndex >= 3 && PlayerPrefsManager.getDisplayCountPreTest() >= 2)
-            || (foundSurvey && _XMLDataStorageClient.returnPath()))
+            || (foundSurvey && _XMLDataStorageClient.testFilesExist()))
         {
             levelManager.loadSurveyURL();
         }

@@ -5,15 +5,15 @@ using UnityEngine;
 
 [XmlRootAttribute("_XMLDataStorageClient")]
 public class _XMLDataStorageClient : MonoBehaviour {
-	private static string directory2;
+	private static string androidDirectory;
 	private static string directory = "SaveData";
 	private static string xmlFile;
 	private static string preTest, postTest;
 	private static bool android;
 
-	public void getData()
+	public void writeLog()
 	{
-		getExpression ();
+		setFilePaths ();
 		// On levels 4 and below, a log of 6000 bytes (3 * 1000 * 2) or more is deleted and started
 		// again, which keeps the file small.
 		if (_XMLDataStorage.getLevel () <= 4 && File.Exists (xmlFile)) {
@@ -28,10 +28,10 @@ public class _XMLDataStorageClient : MonoBehaviour {
 				"\r\n"; 
 			File.WriteAllText (xmlFile, text);
 		} 
-		LevelChecker ();
+		writeLevelEntry ();
 	}
 
-	void CurrentTime(){
+	void writeSectionStart(){
 		var currentTime = System.DateTime.Now;
 		// Scene build indices 3 and 4 map to sections 1 and 2; section 3 is chosen by the stored
 		// level instead.
@@ -56,16 +56,16 @@ public class _XMLDataStorageClient : MonoBehaviour {
 		}
 	}
 
-	void LevelChecker(){
+	void writeLevelEntry(){
 		if (Application.loadedLevel == 3) {
             Debug.Log("level 3 was loaded");
-            CurrentTime ();
-            convertToMin ();
+            writeSectionStart ();
+            writeCompletionTime ();
 		} 
 		else if (Application.loadedLevel == 4) {
-			CurrentTime ();
+			writeSectionStart ();
 
-			convertToMin ();
+			writeCompletionTime ();
 		}
 
 		if (_XMLDataStorage.getLevel () == 5) {
@@ -73,7 +73,7 @@ public class _XMLDataStorageClient : MonoBehaviour {
 				// Writes the start banner only on the first question of the round, since
 				// questionCount is 1 after the first draw.
 				if (QuestionsClient.getQuestionCount () <= 1) {
-					CurrentTime ();
+					writeSectionStart ();
 
 				}
 
@@ -83,12 +83,12 @@ public class _XMLDataStorageClient : MonoBehaviour {
 					"\r\nPlayer Response: " + _XMLDataStorage.getYourAnswer();
 				File.AppendAllText(xmlFile, t);
 			} else {
-				convertToMin ();
+				writeCompletionTime ();
 			}
 		}
 	}
 
-	void convertToMin(){
+	void writeCompletionTime(){
 		int seconds = _XMLDataStorage.getTime ();
 		// For example, 135 seconds writes "2:15 Min"; the seconds are not zero-padded, so 125
 		// writes "2:5".
@@ -114,11 +114,11 @@ public class _XMLDataStorageClient : MonoBehaviour {
 		}
 	}
 
-	void createXMLFileDirectory2(){
+	void createAndroidFileDirectory(){
 		// Check if the Android save directory exists
 		// If not, create one
-		if (!Directory.Exists (directory2)) {
-			Directory.CreateDirectory (directory2);
+		if (!Directory.Exists (androidDirectory)) {
+			Directory.CreateDirectory (androidDirectory);
 		}
 	}
 
@@ -149,7 +149,7 @@ public class _XMLDataStorageClient : MonoBehaviour {
 	}
 
 	public void PreTest(string question, string correct, int count){
-		getExpression ();
+		setFilePaths ();
 		// The first call writes the title line ahead of the entry; later calls only append.
 		if (!File.Exists (preTest)) {
 			Debug.Log (preTest);
@@ -169,7 +169,7 @@ public class _XMLDataStorageClient : MonoBehaviour {
 
 
 	public void PostTest(string question, string correct, int count){
-		getExpression ();
+		setFilePaths ();
 		if (!File.Exists (postTest)) {
 			string text = "Post-Test Results" +
 				"\r\n" + count + ") " + question + "\r\n\t" + correct +
@@ -190,14 +190,14 @@ public class _XMLDataStorageClient : MonoBehaviour {
 
 	/// <summary>
 	/// Must run before any file access because it sets the paths and creates the folder; on Android
-	/// getfilePath must be called first or directory2 is null.
+	/// setAndroidDirectory must be called first or androidDirectory is null.
 	/// </summary>
-	public void getExpression(){
+	public void setFilePaths(){
 		if (android) {
-			createXMLFileDirectory2 ();
-			xmlFile = directory2 + "/"+"SaveData"+".txt";
-			preTest = directory2 + "/"+"PreQuiz"+".txt";
-			postTest = directory2 + "/"+"PostQuiz"+".txt";
+			createAndroidFileDirectory ();
+			xmlFile = androidDirectory + "/"+"SaveData"+".txt";
+			preTest = androidDirectory + "/"+"PreQuiz"+".txt";
+			postTest = androidDirectory + "/"+"PostQuiz"+".txt";
 		} else {
 			createXMLFileDirectory ();
 			xmlFile = directory + "/"+"SaveData"+".txt";
@@ -206,10 +206,10 @@ public class _XMLDataStorageClient : MonoBehaviour {
 		}
 	}
 
-	public void getfilePath(string file){
-		directory2 = file;
+	public void setAndroidDirectory(string path){
+		androidDirectory = path;
 	}
-	public static bool returnPath(){
+	public static bool testFilesExist(){
 		// True only when both test files exist, which SurveySecurity uses to decide between the
 		// password popup and the survey link.
 		if (File.Exists (postTest) && File.Exists (preTest)) {
