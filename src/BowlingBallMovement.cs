@@ -18,7 +18,7 @@ public class BowlingBallMovement : MonoBehaviour
 
     float timeduration;
 
-    HT_Explode ht_e;
+    HT_Explode explode;
     private bool displayMenu;
     private bool findCoin;
     private DragLaunch dragLaunch;
@@ -38,34 +38,32 @@ public class BowlingBallMovement : MonoBehaviour
 
         originalScale = transform.localScale;
 
-        ht_e = FindObjectOfType<HT_Explode>();
+        explode = FindObjectOfType<HT_Explode>();
         questionClient = FindObjectOfType<QuestionsClient>();
     }
 	
 	// Update is called once per frame
 	void Update ()
     {
-        Vector3 velocity = new Vector3(0, 0, 0);
-
         //for reset
         if (transform.position.y >= 2 || transform.position.y < -4.79f || transform.position.x < -20 || transform.position.x > 20 ||
-            ht_e.hit ==  true || dragLaunch.hasBallMoved == true || hasMoved == true)
+            explode.hit ==  true || dragLaunch.hasBallMoved == true || hasMoved == true)
         {
             hasMoved = false;
             transform.position = startPosition;
-            Launch(velocity);
+            Launch(Vector3.zero);
 
             transform.localScale = originalScale;
             inPlay = false;
             
             // The coin check must come before hit is cleared, or the question menu would never be
             // queued.
-            if(ht_e.hit == true)
+            if(explode.hit == true)
             {
              findCoin = true;
              displayMenu = true;// question menu turns on
             }
-             ht_e.hit = false;
+             explode.hit = false;
 
         }
 
@@ -93,21 +91,18 @@ public class BowlingBallMovement : MonoBehaviour
 
 	}
     //when drag and release
-    public void Launch(Vector3 Tvelocity)
+    public void Launch(Vector3 launchVelocity)
     {
         inPlay = true;
         // Launch velocity is scaled by 20, so a drag of (1, 0.5) gives (20, 10).
-        rigidBody.velocity = Tvelocity * 20.0f;
+        rigidBody.velocity = launchVelocity * 20.0f;
     }
 
     //get starting point of ball
     public float originVec()
     {
-        
         // Returns only the z of the start position.
-        float origin = startPosition.z;
-        
-        return origin;
+        return startPosition.z;
     }
 
     //set time for DragLaunch Script

@@ -39,16 +39,16 @@ public class QuestionsClient : MonoBehaviour {
 	public Image image;
 
 	//Determines whether the message will be correct or wrong
-	private bool returnAnswer;
-	private string returnR_A;
-	private string returnW_A;
+	private bool isPhish;
+	private string rightExplanation;
+	private string wrongExplanation;
 
 	//Store the question correct and wrong explanation
 	private string[] rightExplain = new string[10];
 	private string[] wrongExplain = new string[10];
 	private string[] imageTOText = new string[10];
 
-	private HT_Explode ht_e;
+	private HT_Explode explode;
     
 
 	//Store how many answers wereright
@@ -137,7 +137,7 @@ public class QuestionsClient : MonoBehaviour {
 		}
 
 		public bool isEmpty(){
-			return (entries == 0)? true:false;
+			return entries == 0;
 		}
 
 		public bool Add (T anEntry){
@@ -156,10 +156,10 @@ public class QuestionsClient : MonoBehaviour {
 		public T Remove(){
 			// A new Random per call is seeded from the clock, so two calls in quick succession can
 			// return the same index.
-			System.Random Rand = new System.Random ();
+			System.Random random = new System.Random ();
 			// Next's upper bound is exclusive, so with 4 entries the index is 0 to 3; with 0
 			// entries it is 0 and the guard below returns default(T).
-			int index = Rand.Next(0,entries);
+			int index = random.Next(0,entries);
 
 
 			T result = default(T);
@@ -203,7 +203,7 @@ public class QuestionsClient : MonoBehaviour {
 		buttonSound = FindObjectOfType<ButonSound>();
 		Wrong = "Incorrect";
 		Right = "Correct!";
-		ht_e = FindObjectOfType<HT_Explode>();
+		explode = FindObjectOfType<HT_Explode>();
 
 		//Explanation for the question images
 		rightExplain[0] = "It looks like Kim is associated with a school. The email adress Kim@school.example is an adress that can be trusted. The link \"View file\" as you see directs the receiver to a trusted site which is maintained by the school Kim is associated with. Always hover over links in emails to verify if the links are trustworthy or ask the sender if it was sent by them.";
@@ -267,19 +267,17 @@ public class QuestionsClient : MonoBehaviour {
 
 			questionCount++;
 			exitButtonReplay.SetActive (false);
-			// The parent-only instance is overwritten at once by the drawn question.
-			Qclient q = new Qclient(this);
 			// Once the bag is empty this returns null and the next line throws.
-			q = questionBag.Remove();
+			Qclient q = questionBag.Remove();
 			image.sprite = q.getQuestion();
-			returnAnswer = q.getAnswer();
+			isPhish = q.getAnswer();
 
 			// Must run before an answer button calls storageClient.writeLog, which writes this
 			// index to the log.
 			_XMLDataStorage.NextQuestion(q.getIndex().ToString());
 
-			returnR_A = q.getRightA();
-			returnW_A = q.getWrong();
+			rightExplanation = q.getRightA();
+			wrongExplanation = q.getWrong();
 
 			// Cleared so the same coin does not draw another question on the next frame.
 			ball.setFindCoin (false);
@@ -308,24 +306,24 @@ public class QuestionsClient : MonoBehaviour {
 
         
 
-        if (returnAnswer == true)
+        if (isPhish == true)
         {
 			// 1 marks a correct response and 0 a wrong one in the log, not yes or no.
-			_XMLDataStorage.YourAnswer(1+"");
+			_XMLDataStorage.YourAnswer("1");
             AnswerDisplayText.color = Color.green;
             AnswerDisplayText.text = Right;
-            ExplanationDisplayText.text = returnR_A;
+            ExplanationDisplayText.text = rightExplanation;
 
             correctAnswers++;
         }
         else
         {
-			_XMLDataStorage.YourAnswer(0+"");
+			_XMLDataStorage.YourAnswer("0");
             AnswerDisplayText.color = Color.red;
             AnswerDisplayText.text = Wrong;
             // Both branches show the same text, since the right and wrong explanations are filled
             // identically.
-            ExplanationDisplayText.text = returnR_A;
+            ExplanationDisplayText.text = rightExplanation;
         }
 
         
@@ -363,21 +361,21 @@ public class QuestionsClient : MonoBehaviour {
         
         //This is for the trial and error part of the game
          
-        if (returnAnswer == false)
+        if (isPhish == false)
         {
-			_XMLDataStorage.YourAnswer(1+"");
+			_XMLDataStorage.YourAnswer("1");
             AnswerDisplayText.color = Color.green;
             AnswerDisplayText.text = Right;
-            ExplanationDisplayText.text = returnR_A;
+            ExplanationDisplayText.text = rightExplanation;
 
             correctAnswers++;
         }
         else
         {
-			_XMLDataStorage.YourAnswer(0+"");
+			_XMLDataStorage.YourAnswer("0");
             AnswerDisplayText.color = Color.red;
             AnswerDisplayText.text = Wrong;
-            ExplanationDisplayText.text = returnR_A;
+            ExplanationDisplayText.text = rightExplanation;
 
         }
         

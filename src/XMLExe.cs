@@ -38,7 +38,7 @@ public class _XMLDataStorage
 	}
 
 	public static void YourAnswer(string answer){
-		yourAnswer = answer.ToString();
+		yourAnswer = answer;
 	}
 
 	public static string getQuestion(){

@@ -25,7 +25,7 @@ public class CannonTests
     {
         var shown = Drag(play, 300, 100) + play.Run("frames 120", "show");
         var client = Object.FindObjectOfType<QuestionsClient>();
-        bool phish = (bool)typeof(QuestionsClient).GetField("returnAnswer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
+        bool phish = (bool)typeof(QuestionsClient).GetField("isPhish", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
         return shown + play.Run(phish == right ? "click QuestionsClient YesButton" : "click QuestionsClient NoButton", "frames 1", "show");
     }
 
