@@ -24,7 +24,7 @@ public class BirdCollisions : MonoBehaviour
     
    
     //has birdhad player collied with eneiemes (birds, wheel/weight)
-    private int wheel;
+    private int enemyHits;
 
     //Sound
     public AudioClip[] birdNoise; //array of birds noises
@@ -113,9 +113,9 @@ public class BirdCollisions : MonoBehaviour
 
 
     //all the collisions
-    public void OnTriggerEnter2D(Collider2D objects)
+    public void OnTriggerEnter2D(Collider2D other)
     {
-        if (objects.tag == "Good")
+        if (other.tag == "Good")
         {
             // Energy alternates 0.5 and 1. Two good worms in a row give 0.5 + 1 = 1.5 snacks, then
             // energy resets. Any hit sets energy to 0, so a half-finished pair is lost.
@@ -130,12 +130,12 @@ public class BirdCollisions : MonoBehaviour
             healthyWormStreak += 1;
             GoodWorm += 1;
 
-            Destroy(objects.gameObject);
+            Destroy(other.gameObject);
             source.PlayOneShot(birdNoise[0]);
 
         }
 	
-        else if ( objects.tag == "Bad")
+        else if ( other.tag == "Bad")
         {
             energy = 0;
             
@@ -155,17 +155,17 @@ public class BirdCollisions : MonoBehaviour
             }
 
 
-            Destroy(objects.gameObject);
+            Destroy(other.gameObject);
         }
-        else if (objects.tag == "Wheel/Weight")
+        else if (other.tag == "Wheel/Weight")
         {
             energy = 0;
-            wheel += 1;
+            enemyHits += 1;
             // Wheels and bad birds share this counter, so any two such hits cost one health.
-            if (wheel == 2)//every second collision with wheel
+            if (enemyHits == 2)//every second enemy hit
             {
                 birdHealth -= 1; //decrement healthBar
-                wheel = 0;
+                enemyHits = 0;
             }
             if (birdHealth == 0)
             {
@@ -180,17 +180,17 @@ public class BirdCollisions : MonoBehaviour
                 source.PlayOneShot(birdNoise[1]);
             }
 
-            Destroy(objects.gameObject);
+            Destroy(other.gameObject);
         }
-        else if(objects.tag == "badBird")
+        else if(other.tag == "badBird")
         {
 
             energy = 0;
-            wheel += 1;
-            if (wheel == 2)//every second collision with wheel
+            enemyHits += 1;
+            if (enemyHits == 2)//every second enemy hit
             {
                 birdHealth -= 1; //decrement healthBar
-                wheel = 0;
+                enemyHits = 0;
             }
             if (birdHealth == 0)
             {
@@ -206,7 +206,7 @@ public class BirdCollisions : MonoBehaviour
             }
          
 
-            Destroy(objects.gameObject);
+            Destroy(other.gameObject);
         }
 
 	//TIPS

@@ -6,7 +6,7 @@ public class CoinTransformation : MonoBehaviour
 	//public data fields
 	public Transform[] stoppingpoint;
 	public int distanceCount;
-	private float speeds = 2.0f;
+	private float speed = 2.0f;
 	// Use this for initialization
 	void Start ()
 	{
@@ -17,7 +17,7 @@ public class CoinTransformation : MonoBehaviour
 	void Update ()
 	{
 		SwitchPos();
-		transform.position = Vector3.MoveTowards(transform.position,stoppingpoint[distanceCount].position, speeds * Time.deltaTime);
+		transform.position = Vector3.MoveTowards(transform.position,stoppingpoint[distanceCount].position, speed * Time.deltaTime);
 
 	}
 	

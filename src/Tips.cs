@@ -25,16 +25,14 @@ class Tips<T> : Tips_able<T>
 
     public Tips() //No Param
     {
-        T[] array = new T[Default_Capacity];
-        bag = array;
+        bag = new T[Default_Capacity];
         numberOfEntries = 0;
     }
 
     public Tips(int desire_Capacity) //creates whatever tips need to see
     {
         Desire_Capacity = desire_Capacity;
-        T[] array = new T[Desire_Capacity];
-        bag = array;
+        bag = new T[Desire_Capacity];
         numberOfEntries = 0;
     }
     /// <summary>

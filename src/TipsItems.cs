@@ -23,20 +23,17 @@ public class TipsItems
 
     public string getHeader()
     {
-        string returnTxt = HEADER;
-        return returnTxt;
+        return HEADER;
     }
 
     public string getTrap()
     {
-        string returnTxt = TRAP;
-        return returnTxt;
+        return TRAP;
     }
 
     public string getDefense()
     {
-        string returnTxt = DEFENSE;
-        return returnTxt;
+        return DEFENSE;
     }
 
     public int getGoldAward()

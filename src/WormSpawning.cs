@@ -21,14 +21,14 @@ public class WormSpawning : MonoBehaviour
     void Update()
     {
         // Each prefab is rolled on its own, so several worms can appear in the same frame.
-        foreach (GameObject zom in worms)
+        foreach (GameObject worm in worms)
         {
-            if (IsThisSpawned(zom))
+            if (IsThisSpawned(worm))
             {
                 // The roll happens every frame, but a hit only spawns while the bird is moving.
                 if (playerMovements.getBirdIsMoving())
                 {
-                    Spawn(zom);
+                    Spawn(worm);
                 }
             }
         }
@@ -40,11 +40,11 @@ public class WormSpawning : MonoBehaviour
     /// </summary>
     public void Spawn(GameObject obj)
     {
-        var prefab = (GameObject)Instantiate(obj);
+        var worm = Instantiate(obj);
         // The worm is parented to the spawner first and then placed at the spawner's world
         // position.
-        prefab.transform.parent = transform;
-        prefab.transform.position = transform.position;
+        worm.transform.parent = transform;
+        worm.transform.position = transform.position;
     }
 
     /// <summary> 
@@ -62,9 +62,9 @@ public class WormSpawning : MonoBehaviour
 
         // The chance per frame is (1/2)*dt/4 = dt/8, about one spawn per prefab per 8 seconds of
         // movement, or roughly 0.0021 per frame at 60 fps.
-        float newVar = spawnOut * Time.deltaTime / (4.0f);
+        float spawnChance = spawnOut * Time.deltaTime / (4.0f);
 
-        if (Random.value < newVar)
+        if (Random.value < spawnChance)
         {
             return true;
         }
