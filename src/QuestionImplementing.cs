@@ -27,7 +27,7 @@ public class QuestionImplementing : MonoBehaviour
     private string[,] phishingAnswer3 = new string[4, 2];
     private string[,] phishingAnswer4 = new string[4, 2];
     private string[,] phishingAnswer5 = new string[4, 2];
-    private List<string> userAnswers1 = new List<string>();
+    private List<string> userAnswers = new List<string>();
     _XMLDataStorageClient _xmlClient = new _XMLDataStorageClient();
 
     // Use this for initialization
@@ -144,18 +144,18 @@ public class QuestionImplementing : MonoBehaviour
     {
         // Rebuilt on every press so a rejected submission leaves no stale answers.
         bool missingAnswer = false;
-        userAnswers1.Clear();
+        userAnswers.Clear();
 
         for (int a = 0; a < 5; a++)
         {
 
             // Submitting is refused while any dropdown still shows the placeholder.
-            if (dropDown[a].captionText.GetComponent<Text>().text.Equals("Select Your Answer"))
+            if (dropDown[a].captionText.text.Equals("Select Your Answer"))
             {
                 missingAnswer = true;
             }
 
-            userAnswers1.Add(dropDown[a].captionText.GetComponent<Text>().text);
+            userAnswers.Add(dropDown[a].captionText.text);
         }
 
         if (missingAnswer)
@@ -180,7 +180,7 @@ public class QuestionImplementing : MonoBehaviour
 
             for (int b = 1; b < 4; b++)
             {
-                if (userAnswers1[a].Equals(questionArray[a].getAnswers()[b, 0]) && questionArray[a].getAnswers()[b, 1].Equals("1"))
+                if (userAnswers[a].Equals(questionArray[a].getAnswers()[b, 0]) && questionArray[a].getAnswers()[b, 1].Equals("1"))
                 {
                     correct = true;
                     // Score is never reset, so repeated submissions add to it.
