@@ -33,8 +33,8 @@ public class ButtonScript : MonoBehaviour
         Color colorValueB;
         Color colorValueT;
 
-        Color tempColT;
-        Color tempColB;
+        Color restartTextColor;
+        Color restartButtonColor;
 
 
         BirdCollisions birdCollisions;
@@ -57,15 +57,15 @@ public class ButtonScript : MonoBehaviour
 	    buttonSound = FindObjectOfType<ButonSound>();
         textDisplay = FindObjectOfType<TextDisplay>();
         // Base colours are captured once. Later code changes only their alpha, and that alpha
-        // carries over between frames. The temp copies are used to show the restart button at full
+        // carries over between frames. The restart copies show the restart button at full
         // alpha.
         colorValueB = buttonsColor.color;
         colorValueT = defaultTextCol.color;
 
         
 
-        tempColB = colorValueB;
-        tempColT = colorValueT;
+        restartButtonColor = colorValueB;
+        restartTextColor = colorValueT;
 
         levelManager = FindObjectOfType<LevelManager>();
 
@@ -196,10 +196,10 @@ public class ButtonScript : MonoBehaviour
         colorValueT.a = 0.3f;
         ButtonsTextColor[1].color = colorValueT;
 
-        tempColB.a = 1;
-        tempColT.a = 1;
-        restartButton.color = tempColB;
-        restartText.color = tempColT;
+        restartButtonColor.a = 1;
+        restartTextColor.a = 1;
+        restartButton.color = restartButtonColor;
+        restartText.color = restartTextColor;
 
 
 
@@ -252,10 +252,10 @@ public class ButtonScript : MonoBehaviour
         ButtonsTextColor[0].color = colorValueT;
         ButtonsTextColor[1].color = colorValueT;
 
-        tempColB.a = 1;
-        tempColT.a = 1;
-        restartButton.color = tempColB;
-        restartText.color = tempColT;
+        restartButtonColor.a = 1;
+        restartTextColor.a = 1;
+        restartButton.color = restartButtonColor;
+        restartText.color = restartTextColor;
     }
 
     public void case6()
