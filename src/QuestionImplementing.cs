@@ -126,7 +126,7 @@ public class QuestionImplementing : MonoBehaviour
         questionText[4].text = questionArray[4].getQuestion();
 
         //the answers are added to the dropdown menu
-        for (int a = 0; a < 5; a++)
+        for (int a = 0; a < questionArray.Count; a++)
         {
             dropDown[a].AddOptions(questionArray[a].getSingleAnswer());
         }
@@ -146,7 +146,7 @@ public class QuestionImplementing : MonoBehaviour
         bool missingAnswer = false;
         userAnswers.Clear();
 
-        for (int a = 0; a < 5; a++)
+        for (int a = 0; a < questionArray.Count; a++)
         {
 
             // Submitting is refused while any dropdown still shows the placeholder.
@@ -174,7 +174,7 @@ public class QuestionImplementing : MonoBehaviour
     void getCorrectAnswers()
     {
         // Compares by answer text, so two answers with the same text would both match the first.
-        for (int a = 0; a < 5; a++)
+        for (int a = 0; a < questionArray.Count; a++)
         {
             correct = false;
 
